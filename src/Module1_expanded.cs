@@ -1176,7 +1176,7 @@ internal partial class Module1
 
     internal unsafe static void RegisterCleanup()
     {
-        _atexit_m((delegate*<void>)(void*)(&wx));
+        _atexit_m((delegate*<void>)(&wx));
     }
 
     internal unsafe static CImage.CInitGDIPlus* ConstructInitGdiPlus(CImage.CInitGDIPlus* p)

@@ -1,0 +1,300 @@
+using System;
+using System.Runtime.InteropServices;
+using ATL;
+using CrtImplementationDetails;
+
+internal partial class Module1
+{
+    internal static int ul;
+
+    internal static bool uk;
+
+    internal static bool ur;
+
+    internal static bool ui;
+
+    internal static bool uo;
+
+    internal unsafe static delegate*<void>* vb;
+
+    internal unsafe static delegate*<void>* vf;
+
+    internal static uint vc;
+
+    internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
+
+    internal static __scrt_native_startup_state __scrt_current_native_startup_state;
+
+    internal unsafe static IntPtr[] perProcessInitializers = { new IntPtr((delegate*<void>)&InitializeTheApp) };
+
+    internal static IntPtr[] nativeInitializers = { };
+
+    internal unsafe static HDC__** imageDCCache;
+
+    [STAThread]
+    internal unsafe static int Main()
+    {
+        LanguageSupport languageSupport;
+        ConstructLanguageSupport(&languageSupport);
+        try
+        {
+            Initialize(&languageSupport);
+        }
+        finally
+        {
+            DestroyLanguageSupport(&languageSupport);
+        }
+        return (int)_wWinMainCRTStartup();
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool ada()
+    {
+        foreach (IntPtr initializer in perProcessInitializers)
+        {
+            if (initializer != IntPtr.Zero)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool adb()
+    {
+        foreach (IntPtr initializer in nativeInitializers)
+        {
+            if (initializer != IntPtr.Zero)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    internal unsafe static void adt(LanguageSupport* p)
+    {
+        entered = 1;
+        isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
+        initializedVtables = Progress.Started;
+        initializedVtables = Progress.Finished;
+        if (isDefaultDomain)
+        {
+            InitializeDefaultAppDomain(p);
+        }
+        initializedPerAppDomain = Progress.Started;
+        _initatexit_app_domain();
+        initializedPerAppDomain = Progress.Finished;
+        InitializeUninitializer(p);
+    }
+
+    internal unsafe static void adf()
+    {
+        if (!IsStartupReady())
+        {
+            return;
+        }
+        if (adb())
+        {
+            initializedNative = Progress.Started;
+            __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
+            foreach (IntPtr initializer in nativeInitializers)
+            {
+                if (initializer != IntPtr.Zero)
+                {
+                    ((delegate*<void>)(void*)initializer)();
+                }
+            }
+            __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
+            ur = true;
+            ui = true;
+            uo = true;
+            initializedNative = Progress.Finished;
+        }
+        if (ada())
+        {
+            initializedPerProcess = Progress.Started;
+            _initatexit_m();
+            foreach (IntPtr initializer in perProcessInitializers)
+            {
+                if (initializer != IntPtr.Zero)
+                {
+                    ((delegate*<void>)(void*)initializer)();
+                }
+            }
+            uk = true;
+            initializedPerProcess = Progress.Finished;
+        }
+    }
+
+    internal unsafe static void adw()
+    {
+        UninitializeDefaultDomain(null);
+    }
+
+    internal unsafe static int _atexit_m(delegate*<void> func)
+    {
+        fixed (uint* size = &vc)
+        fixed (delegate*<void>** end = &vf)
+        fixed (delegate*<void>** begin = &vb)
+        {
+            return _atexit_helper(func, size, end, begin);
+        }
+    }
+
+    internal unsafe static void _exit_callback()
+    {
+        if (vc != 0)
+        {
+            delegate*<void>* begin = (delegate*<void>*)DecodePointer(vb);
+            delegate*<void>* end = (delegate*<void>*)DecodePointer(vf);
+            while (--end >= begin)
+            {
+                if (*end != null)
+                {
+                    (*end)();
+                }
+            }
+            Marshal.FreeHGlobal(new IntPtr(begin));
+            vb = null;
+            vf = null;
+            vc = 0u;
+            FreeLock();
+        }
+    }
+
+    internal unsafe static void _app_exit_callback()
+    {
+        if (__exit_list_size_app_domain != 0)
+        {
+            delegate*<void>* begin = (delegate*<void>*)DecodePointer(__onexitbegin_app_domain);
+            delegate*<void>* end = (delegate*<void>*)DecodePointer(__onexitend_app_domain);
+            while (--end >= begin)
+            {
+                if (*end != null)
+                {
+                    (*end)();
+                }
+            }
+            Marshal.FreeHGlobal(new IntPtr(begin));
+            __onexitbegin_app_domain = null;
+            __onexitend_app_domain = null;
+            __exit_list_size_app_domain = 0u;
+            FreeLock();
+        }
+    }
+
+    internal unsafe static void aei(object value)
+    {
+        lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+    }
+
+    internal static object aej()
+    {
+        ValueType handle = GetLockHandle();
+        return (handle == null) ? null : ((GCHandle)handle).Target;
+    }
+
+    internal unsafe static void aek()
+    {
+        ValueType handle = GetLockHandle();
+        if (handle != null)
+        {
+            ((GCHandle)handle).Free();
+            lockHandle = null;
+        }
+    }
+
+    internal unsafe static void xo(CDialogEx* p)
+    {
+        DestroyDialog((CDialog*)p);
+    }
+
+    internal unsafe static HDC__** wz()
+    {
+        if (imageDCCache == null)
+        {
+            imageDCCache = (HDC__**)Marshal.AllocHGlobal(4 * sizeof(HDC__*));
+            for (int i = 0; i < 4; i++)
+            {
+                imageDCCache[i] = null;
+            }
+        }
+        return imageDCCache;
+    }
+
+    internal unsafe static HDC__* acb(HDC__** cache)
+    {
+        for (int i = 0; i < 4; i++)
+        {
+            HDC__* hdc = cache[i];
+            if (hdc != null)
+            {
+                cache[i] = null;
+                return hdc;
+            }
+        }
+        return CreateCompatibleDC(null);
+    }
+
+    internal unsafe static void acd(HDC__** cache, HDC__* hdc)
+    {
+        for (int i = 0; i < 4; i++)
+        {
+            if (cache[i] == null)
+            {
+                cache[i] = hdc;
+                return;
+            }
+        }
+        DeleteDC(hdc);
+    }
+
+    internal unsafe static void abz(CImage* p, CImage.DIBOrientation eOrientation)
+    {
+        byte* image = (byte*)p;
+        byte* dibSection = stackalloc byte[84];
+        int bytes = GetObjectW(*(void**)(image + 4), 84, dibSection);
+        *(int*)(image + 12) = *(int*)(dibSection + 4);
+        *(int*)(image + 16) = *(int*)(dibSection + 8);
+        *(int*)(image + 24) = *(ushort*)(dibSection + 18);
+        if (bytes == 84)
+        {
+            *(image + 28) = 1;
+            int height = *(int*)(dibSection + 8);
+            *(int*)(image + 16) = (height < 0) ? (-height) : height;
+            *(int*)(image + 20) = *(int*)(dibSection + 12);
+            *(int*)(image + 8) = *(int*)(dibSection + 20);
+            if (eOrientation == CImage.DIBOrientation.DIBOR_DEFAULT)
+            {
+                eOrientation = (*(int*)(dibSection + 32) > 0) ? CImage.DIBOrientation.DIBOR_BOTTOMUP : CImage.DIBOrientation.DIBOR_TOPDOWN;
+            }
+            if (eOrientation == CImage.DIBOrientation.DIBOR_BOTTOMUP)
+            {
+                *(int*)(image + 8) = *(int*)(image + 8) + (*(int*)(image + 16) - 1) * *(int*)(image + 20);
+                *(int*)(image + 20) = -*(int*)(image + 20);
+            }
+        }
+        else
+        {
+            *(image + 28) = 0;
+            *(int*)(image + 20) = 0;
+            *(int*)(image + 8) = 0;
+        }
+        *(int*)(image + 32) = -1;
+        *(image + 29) = 0;
+    }
+
+    internal unsafe static uint abs(_bstr_t.Data_t* d)
+    {
+        uint* refCount = (uint*)((byte*)d + 8);
+        uint count = --*refCount;
+        if (count == 0)
+        {
+            FreeBstrData(d);
+            delete(d);
+        }
+        return count;
+    }
+}
