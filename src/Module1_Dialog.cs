@@ -83,7 +83,7 @@ internal partial class Module1
     {
         if (dialogMessageMap == null)
         {
-            AFX_MSGMAP_ENTRY* entries = (AFX_MSGMAP_ENTRY*)Marshal.AllocHGlobal(26 * sizeof(AFX_MSGMAP_ENTRY));
+            AFX_MSGMAP_ENTRY* entries = (AFX_MSGMAP_ENTRY*)Marshal.AllocHGlobal(23 * sizeof(AFX_MSGMAP_ENTRY));
             SetMapEntry(entries, 0x14u, 0u, 0u, AfxSig.IntDC, (delegate*<CwindowssestsnevaluationutilDlg*, CDC*, int>)&OnEraseBackground);
             SetMapEntry(entries + 1, 0x37u, 0u, 0u, AfxSig.Icon, (delegate*<CwindowssestsnevaluationutilDlg*, HICON__*>)&GetIcon);
             SetMapEntry(entries + 2, 0x20u, 0u, 0u, AfxSig.IntWndUIntUInt, (delegate*<CwindowssestsnevaluationutilDlg*, CWnd*, uint, uint, int>)&OnSetCursor);
@@ -102,7 +102,10 @@ internal partial class Module1
             SetMapEntry(entries + 15, 0x111u, 0u, 1u, AfxSig.Void, (delegate*<CwindowssestsnevaluationutilDlg*, void>)&OnIgnoredCommand);
             SetMapEntry(entries + 16, 0x111u, 0u, 2u, AfxSig.Void, (delegate*<CwindowssestsnevaluationutilDlg*, void>)&OnIgnoredCommand);
             SetMapEntry(entries + 17, 0x4Eu, unchecked((uint)(-3)), 1014u, AfxSig.VoidNotify, (delegate*<CwindowssestsnevaluationutilDlg*, tagNMHDR*, int*, void>)&OnIgnoredNotify);
-            dialogMessageMap = MakeMessageMap(entries, 18);
+            SetMapEntry(entries + 18, 0x0Fu, 0u, 0u, AfxSig.Void, (delegate*<CwindowssestsnevaluationutilDlg*, void>)&OnPaint);
+            SetMapEntry(entries + 19, 0x200u, 0u, 0u, AfxSig.VoidUIntPoint, (delegate*<CwindowssestsnevaluationutilDlg*, uint, CPoint, void>)&OnMouseMove);
+            SetMapEntry(entries + 20, 0x202u, 0u, 0u, AfxSig.VoidUIntPoint, (delegate*<CwindowssestsnevaluationutilDlg*, uint, CPoint, void>)&OnLButtonUp);
+            dialogMessageMap = MakeMessageMap(entries, 21);
         }
         return dialogMessageMap;
     }
@@ -274,6 +277,74 @@ internal partial class Module1
             {
                 EnableControl(button);
             }
+        }
+    }
+
+    internal unsafe static void OnPaint(CwindowssestsnevaluationutilDlg* p)
+    {
+        byte* dialog = (byte*)p;
+        HWND__* hwnd = *(HWND__**)(dialog + 32);
+        CPaintDC dc;
+        ConstructPaintDC(&dc, (CWnd*)p);
+        HDC__* hdc = *(HDC__**)((byte*)(&dc) + 4);
+        tagRECT clientRect;
+        GetClientRect(hwnd, &clientRect);
+        int width = *(int*)((byte*)(&clientRect) + 8);
+        int height = *(int*)((byte*)(&clientRect) + 12);
+        if (IsIconic(hwnd) != 0)
+        {
+            SendMessageW(hwnd, 39u, (uint)hdc, 0);
+            DrawIcon(hdc, (width - GetSystemMetrics(11) + 1) / 2, (height - GetSystemMetrics(12) + 1) / 2, GetIcon(p));
+        }
+        else
+        {
+            HDC__* hdcMemDC = CreateCompatibleDC(hdc);
+            HBITMAP__* bitmap = CreateCompatibleBitmap(hdc, width, height);
+            void* oldBitmap = SelectObject(hdcMemDC, bitmap);
+            FillRect(hdcMemDC, &clientRect, *(HBRUSH__**)(dialog + 344));
+            DrawCloseButton(p, hdcMemDC);
+            DrawMinimizeButton(p, hdcMemDC);
+            BitBlt(hdc, 0, 0, width, height, hdcMemDC, 0, 0, 13369376u);
+            SelectObject(hdcMemDC, oldBitmap);
+            DeleteObject(bitmap);
+            DeleteDC(hdcMemDC);
+        }
+        DestroyPaintDC(&dc);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal unsafe static bool PointInRect(int* rect, CPoint pt)
+    {
+        return pt.x >= rect[0] && pt.x < rect[2] && pt.y >= rect[1] && pt.y < rect[3];
+    }
+
+    internal unsafe static void OnMouseMove(CwindowssestsnevaluationutilDlg* p, uint nFlags, CPoint pt)
+    {
+        byte* dialog = (byte*)p;
+        byte overClose = (byte)(PointInRect((int*)(dialog + 1472), pt) ? 1 : 0);
+        byte overMinimize = (byte)(PointInRect((int*)(dialog + 1488), pt) ? 1 : 0);
+        if (*(dialog + 213) != overClose || *(dialog + 214) != overMinimize)
+        {
+            *(dialog + 213) = overClose;
+            *(dialog + 214) = overMinimize;
+            InvalidateRect(*(HWND__**)(dialog + 32), null, 0);
+        }
+    }
+
+    internal unsafe static void OnLButtonUp(CwindowssestsnevaluationutilDlg* p, uint nFlags, CPoint pt)
+    {
+        byte* dialog = (byte*)p;
+        if (PointInRect((int*)(dialog + 1472), pt))
+        {
+            CloseDialog((CDialog*)p);
+        }
+        else if (PointInRect((int*)(dialog + 1488), pt))
+        {
+            OnToggleView(p);
+        }
+        else
+        {
+            CallDefault((CWnd*)p);
         }
     }
 }

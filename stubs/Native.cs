@@ -219,7 +219,7 @@ internal static unsafe class Native
         w.Invalid = false;
         foreach (Window child in new List<Window>(windows.Values))
         {
-            if (child.Parent == w && child.Shown && FindEntry(child.Object, 0xBC4E, unchecked((uint)-12), 0) != null)
+            if (child.Parent == w && child.Shown && !w.Iconic && FindEntry(child.Object, 0xBC4E, unchecked((uint)-12), 0) != null)
             {
                 CustomDraw(child, NewHandle());
             }

@@ -27,6 +27,9 @@ public class InputTests
         var run = StartTests.Run(hand.Concat(arrow).Select(id => "hover " + id).ToArray());
         string[] lines = run.Lines.Where(l => l.StartsWith("message") || l.StartsWith("cursor")).ToArray();
         Assert.Equal(hand.Concat(arrow).SelectMany(id => new[] { $"message 1281 posted to dialog 102 with 0, {id}", (id >= 1014 && id != 1016) || id == 0 ? "cursor 32512" : "cursor 32649" }), lines);
+
+        var overCaption = StartTests.Run("move 580 10", "hover 1014", "move 550 10", "hover 0");
+        Assert.Equal(new[] { "cursor 32649", "cursor 32649" }, overCaption.Lines.Where(l => l.StartsWith("cursor")));
     }
 
     [Fact]
