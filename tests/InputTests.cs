@@ -28,8 +28,9 @@ public class InputTests
         string[] lines = run.Lines.Where(l => l.StartsWith("message") || l.StartsWith("cursor")).ToArray();
         Assert.Equal(hand.Concat(arrow).SelectMany(id => new[] { $"message 1281 posted to dialog 102 with 0, {id}", (id >= 1014 && id != 1016) || id == 0 ? "cursor 32512" : "cursor 32649" }), lines);
 
-        var overCaption = StartTests.Run("move 580 10", "hover 1014", "move 550 10", "hover 0");
-        Assert.Equal(new[] { "cursor 32649", "cursor 32649" }, overCaption.Lines.Where(l => l.StartsWith("cursor")));
+        var overCaption = StartTests.Run("move 580 10", "hover 1014", "move 550 10", "hover 0", "up 560 5", "hover 1005");
+        Assert.Equal(new[] { "cursor 32649", "cursor 32649", "cursor 32649" }, overCaption.Lines.Where(l => l.StartsWith("cursor")));
+        Assert.Equal(2, overCaption.Lines.Count(l => l.StartsWith("message 1281")));
     }
 
     [Fact]
