@@ -23,6 +23,8 @@ internal partial class Module1
 
     internal unsafe static void** listVtable = MakeVtable((delegate*<CwindowssestsnevaluationutilDlg.DerivedClassListCtrl*, AFX_MSGMAP*>)&GetListCtrlMessageMap, null, null);
 
+    internal unsafe static void** aboutVtable = MakeVtable(null, (delegate*<CAboutDlg*, CDataExchange*, void>)&AboutDoDataExchange, null);
+
     internal unsafe static AFX_MSGMAP* appMessageMap;
 
     internal unsafe static AFX_MSGMAP* listMessageMap;
@@ -105,7 +107,8 @@ internal partial class Module1
             SetMapEntry(entries + 18, 0x0Fu, 0u, 0u, AfxSig.Void, (delegate*<CwindowssestsnevaluationutilDlg*, void>)&OnPaint);
             SetMapEntry(entries + 19, 0x200u, 0u, 0u, AfxSig.VoidUIntPoint, (delegate*<CwindowssestsnevaluationutilDlg*, uint, CPoint, void>)&OnMouseMove);
             SetMapEntry(entries + 20, 0x202u, 0u, 0u, AfxSig.VoidUIntPoint, (delegate*<CwindowssestsnevaluationutilDlg*, uint, CPoint, void>)&OnLButtonUp);
-            dialogMessageMap = MakeMessageMap(entries, 21);
+            SetMapEntry(entries + 21, 0x112u, 0u, 0u, AfxSig.VoidUIntInt, (delegate*<CwindowssestsnevaluationutilDlg*, uint, int, void>)&OnSysCommand);
+            dialogMessageMap = MakeMessageMap(entries, 22);
         }
         return dialogMessageMap;
     }
@@ -187,10 +190,46 @@ internal partial class Module1
     {
         OnInitDialogBase((CDialog*)p);
         HWND__* hwnd = *(HWND__**)((byte*)p + 32);
+        CMenu* sysMenu = MenuFromHandle(GetSystemMenu(hwnd, 0));
+        if (sysMenu != null)
+        {
+            ab aboutMenu;
+            ConstructString(&aboutMenu);
+            LoadStringResource(&aboutMenu, 101u);
+            if (!IsEmpty((ac*)(&aboutMenu)))
+            {
+                HMENU__* hMenu = *(HMENU__**)((byte*)sysMenu + 4);
+                AppendMenuW(hMenu, 2048u, 0u, null);
+                AppendMenuW(hMenu, 0u, 16u, GetStringPointer((ac*)(&aboutMenu)));
+            }
+            DestroyString(&aboutMenu);
+        }
         SendMessageW(hwnd, 128u, 1u, (int)GetIcon(p));
         SendMessageW(hwnd, 128u, 0u, (int)GetIcon(p));
         RefreshLayout(p);
         return 1;
+    }
+
+    internal unsafe static CAboutDlg* ConstructAboutDlg(CAboutDlg* p)
+    {
+        ConstructDialogEx((CDialogEx*)p, 100u, null);
+        *(void***)p = aboutVtable;
+        return p;
+    }
+
+    internal unsafe static void OnSysCommand(CwindowssestsnevaluationutilDlg* p, uint nID, int lParam)
+    {
+        if ((nID & 0xFFF0) == 16)
+        {
+            CAboutDlg dlgAbout;
+            ConstructAboutDlg(&dlgAbout);
+            DoModal((CDialog*)(&dlgAbout));
+            DestroyAboutDlg(&dlgAbout);
+        }
+        else
+        {
+            CallDefault((CWnd*)p);
+        }
     }
 
     internal unsafe static void zq(CwindowssestsnevaluationutilDlg* p)

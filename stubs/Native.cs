@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 using ATL;
 
 internal static unsafe class Native
@@ -40,6 +41,9 @@ internal static unsafe class Native
     private static readonly Dictionary<int, (int Width, uint Colour)> pens = new Dictionary<int, (int, uint)>();
     private static readonly Dictionary<int, int> selectedPens = new Dictionary<int, int>();
     private static readonly Dictionary<int, int> selectedBitmaps = new Dictionary<int, int>();
+    private static readonly Dictionary<int, string> strings = new Dictionary<int, string>();
+    private static readonly Dictionary<int, IntPtr> stringBuffers = new Dictionary<int, IntPtr>();
+    private static readonly Dictionary<int, IntPtr> menus = new Dictionary<int, IntPtr>();
     private static readonly Stack<Message> current = new Stack<Message>();
     private static readonly Queue<Message> posted = new Queue<Message>();
 
@@ -620,6 +624,82 @@ internal static unsafe class Native
     public static int DrawIcon(HDC__* p0, int p1, int p2, HICON__* p3)
     {
         Say($"drawicon dc {H(p0)} {p1},{p2} icon {H(p3)}");
+        return 1;
+    }
+
+    // Strings and menus
+    public static ab* ConstructString(ab* p0)
+    {
+        int h = NewHandle();
+        strings[h] = "";
+        *(int*)p0 = h;
+        return p0;
+    }
+
+    public static int LoadStringResource(ab* p0, uint p1)
+    {
+        string rc = Path.Combine(Path.GetDirectoryName(typeof(Native).Assembly.Location), "windowssestsnevaluationutil.rc");
+        foreach (string line in File.ReadAllLines(rc))
+        {
+            Match m = Regex.Match(line, "^\\s*([0-9]+)\\s+\"(.*)\"\\s*$");
+            if (m.Success && uint.Parse(m.Groups[1].Value) == p1)
+            {
+                strings[*(int*)p0] = m.Groups[2].Value.Replace("\"\"", "\"");
+                return 1;
+            }
+        }
+        return 0;
+    }
+
+    public static bool IsEmpty(ac* p0) => strings[*(int*)p0].Length == 0;
+
+    public static char* GetStringPointer(ac* p0)
+    {
+        int h = *(int*)p0;
+        if (stringBuffers.TryGetValue(h, out IntPtr old))
+        {
+            Marshal.FreeHGlobal(old);
+        }
+        stringBuffers[h] = Marshal.StringToHGlobalUni(strings[h]);
+        return (char*)stringBuffers[h];
+    }
+
+    public static void DestroyString(ab* p0)
+    {
+        int h = *(int*)p0;
+        if (stringBuffers.TryGetValue(h, out IntPtr buffer))
+        {
+            Marshal.FreeHGlobal(buffer);
+            stringBuffers.Remove(h);
+        }
+        strings.Remove(h);
+    }
+
+    public static HMENU__* GetSystemMenu(HWND__* p0, int p1)
+    {
+        Window w = windows[H(p0)];
+        if (w.Menu == 0)
+        {
+            w.Menu = NewHandle();
+        }
+        return (HMENU__*)w.Menu;
+    }
+
+    public static CMenu* MenuFromHandle(HMENU__* p0)
+    {
+        if (!menus.TryGetValue(H(p0), out IntPtr menu))
+        {
+            menus[H(p0)] = menu = Marshal.AllocHGlobal(16);
+            ((long*)menu)[0] = 0;
+            ((long*)menu)[1] = 0;
+            *(int*)((byte*)menu + 4) = H(p0);
+        }
+        return (CMenu*)menu;
+    }
+
+    public static int AppendMenuW(HMENU__* p0, uint p1, uint p2, char* p3)
+    {
+        Say(((p1 & 0x800) != 0) ? $"menu {H(p0)} separator" : $"menu {H(p0)} item {p2} \"{new string(p3)}\"");
         return 1;
     }
 
