@@ -145,31 +145,30 @@ internal partial class Module1
 
     internal unsafe static void _exit_callback()
     {
-        if (vc != 0)
+        fixed (uint* size = &vc)
+        fixed (delegate*<void>** end = &vf)
+        fixed (delegate*<void>** begin = &vb)
         {
-            delegate*<void>* begin = (delegate*<void>*)DecodePointer(vb);
-            delegate*<void>* end = (delegate*<void>*)DecodePointer(vf);
-            while (--end >= begin)
-            {
-                if (*end != null)
-                {
-                    (*end)();
-                }
-            }
-            Marshal.FreeHGlobal(new IntPtr(begin));
-            vb = null;
-            vf = null;
-            vc = 0u;
-            FreeLock();
+            RunExitList(size, end, begin);
         }
     }
 
     internal unsafe static void _app_exit_callback()
     {
-        if (__exit_list_size_app_domain != 0)
+        fixed (uint* size = &__exit_list_size_app_domain)
+        fixed (delegate*<void>** end = &__onexitend_app_domain)
+        fixed (delegate*<void>** begin = &__onexitbegin_app_domain)
         {
-            delegate*<void>* begin = (delegate*<void>*)DecodePointer(__onexitbegin_app_domain);
-            delegate*<void>* end = (delegate*<void>*)DecodePointer(__onexitend_app_domain);
+            RunExitList(size, end, begin);
+        }
+    }
+
+    internal unsafe static void RunExitList(uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
+    {
+        if (*__pexit_list_size != 0)
+        {
+            delegate*<void>* begin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+            delegate*<void>* end = (delegate*<void>*)DecodePointer(*__ponexitend_e);
             while (--end >= begin)
             {
                 if (*end != null)
@@ -178,9 +177,9 @@ internal partial class Module1
                 }
             }
             Marshal.FreeHGlobal(new IntPtr(begin));
-            __onexitbegin_app_domain = null;
-            __onexitend_app_domain = null;
-            __exit_list_size_app_domain = 0u;
+            *__ponexitbegin_e = null;
+            *__ponexitend_e = null;
+            *__pexit_list_size = 0u;
             FreeLock();
         }
     }

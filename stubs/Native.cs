@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
-using ATL;
 
 internal static unsafe class Native
 {
@@ -270,7 +269,7 @@ internal static unsafe class Native
         }
         int a = (words.Length > 1) ? int.Parse(words[1]) : 0;
         int b = (words.Length > 2) ? int.Parse(words[2]) : 0;
-        long point = (a & 0xFFFF) | ((long)(b & 0xFFFF) << 16);
+        long point = (uint)(a & 0xFFFF) | ((uint)(b & 0xFFFF) << 16);
         Window control = (a == 0) ? dialog : Child(dialog, a);
         switch (words[0])
         {
