@@ -48,9 +48,21 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool ada()
+    internal static bool ada()
     {
-        foreach (IntPtr initializer in perProcessInitializers)
+        return HasInitializers(perProcessInitializers);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool adb()
+    {
+        return HasInitializers(nativeInitializers);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool HasInitializers(IntPtr[] initializers)
+    {
+        foreach (IntPtr initializer in initializers)
         {
             if (initializer != IntPtr.Zero)
             {
@@ -60,17 +72,15 @@ internal partial class Module1
         return false;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool adb()
+    internal unsafe static void RunInitializers(IntPtr[] initializers)
     {
-        foreach (IntPtr initializer in nativeInitializers)
+        foreach (IntPtr initializer in initializers)
         {
             if (initializer != IntPtr.Zero)
             {
-                return true;
+                ((delegate*<void>)(void*)initializer)();
             }
         }
-        return false;
     }
 
     internal unsafe static void adt(LanguageSupport* p)
@@ -99,13 +109,7 @@ internal partial class Module1
         {
             initializedNative = Progress.Started;
             __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
-            foreach (IntPtr initializer in nativeInitializers)
-            {
-                if (initializer != IntPtr.Zero)
-                {
-                    ((delegate*<void>)(void*)initializer)();
-                }
-            }
+            RunInitializers(nativeInitializers);
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
             ur = true;
             ui = true;
@@ -116,13 +120,7 @@ internal partial class Module1
         {
             initializedPerProcess = Progress.Started;
             _initatexit_m();
-            foreach (IntPtr initializer in perProcessInitializers)
-            {
-                if (initializer != IntPtr.Zero)
-                {
-                    ((delegate*<void>)(void*)initializer)();
-                }
-            }
+            RunInitializers(perProcessInitializers);
             uk = true;
             initializedPerProcess = Progress.Finished;
         }
