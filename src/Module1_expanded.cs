@@ -1363,12 +1363,13 @@ internal partial class Module1
             CBrush* hoverBrush = (CBrush*)(dialog + 324);
             FillRect(hdcMemDC, (tagRECT*)buttonRect, (hoverBrush == null) ? null : *(HBRUSH__**)((byte*)hoverBrush + 4));
         }
-        SelectObject(hdcMemDC, ptr);
+        void* oldPen = SelectObject(hdcMemDC, ptr);
         int num2 = (int)round(dlgScaleFactor_g * 6.0);
         MoveToEx(hdcMemDC, buttonRect[0] + num2, buttonRect[1] + num2, null);
         LineTo(hdcMemDC, buttonRect[2] - num2, buttonRect[3] - num2);
         MoveToEx(hdcMemDC, buttonRect[0] + num2, buttonRect[3] - num2, null);
         LineTo(hdcMemDC, buttonRect[2] - num2, buttonRect[1] + num2);
+        SelectObject(hdcMemDC, oldPen);
         DeleteObject(ptr);
     }
 
@@ -1378,6 +1379,7 @@ internal partial class Module1
         int* buttonRect = (int*)(dialog + 1488);
         int num = (int)round(dlgScaleFactor_g * 6.0);
         HPEN__* ptr;
+        void* oldPen;
         if (*(dialog + 214) != 0 && *(dialog + 246) == 0)
         {
             CBrush* hoverBrush = (CBrush*)(dialog + 332);
@@ -1386,7 +1388,7 @@ internal partial class Module1
         if (*(dialog + 246) != 0)
         {
             ptr = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 6579300u);
-            SelectObject(hdcMemDC, ptr);
+            oldPen = SelectObject(hdcMemDC, ptr);
             CBrush* activeBrush = (CBrush*)(dialog + 348);
             FillRect(hdcMemDC, (tagRECT*)buttonRect, (activeBrush == null) ? null : *(HBRUSH__**)((byte*)activeBrush + 4));
             MoveToEx(hdcMemDC, buttonRect[0] + num, buttonRect[1] + num, null);
@@ -1398,10 +1400,11 @@ internal partial class Module1
         else
         {
             ptr = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 16777215u);
-            SelectObject(hdcMemDC, ptr);
+            oldPen = SelectObject(hdcMemDC, ptr);
             MoveToEx(hdcMemDC, buttonRect[0] + num, buttonRect[3] - num, null);
             LineTo(hdcMemDC, buttonRect[2] - num, buttonRect[3] - num);
         }
+        SelectObject(hdcMemDC, oldPen);
         DeleteObject(ptr);
     }
 

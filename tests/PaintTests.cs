@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
+[Collection("Module1 statics")]
 public class PaintTests
 {
     // The drawing lines of each paint, ended by its bitblt or drawicon, without the DC numbers.
@@ -55,5 +56,25 @@ public class PaintTests
         var toggled = StartTests.Run("up 560 5");
         Assert.Contains("dialog 102 moved to 0,0 300x80", toggled.Lines);
         Assert.Equal(18, toggled.Lines.Count(l => l.EndsWith(" hidden")));
+    }
+
+    [Fact]
+    public unsafe void CaptionGlyphsPutBackTheDcPen()
+    {
+        byte* dialog = stackalloc byte[sizeof(CwindowssestsnevaluationutilDlg)];
+        for (int i = 0; i < sizeof(CwindowssestsnevaluationutilDlg); i++)
+        {
+            dialog[i] = 0;
+        }
+        HDC__* dc = Module1.CreateCompatibleDC(null);
+        HPEN__* pen = Module1.CreatePen(0, 1, 0u);
+        Module1.SelectObject(dc, pen);
+        Module1.DrawCloseButton((CwindowssestsnevaluationutilDlg*)dialog, dc);
+        Assert.Equal((IntPtr)pen, (IntPtr)Module1.SelectObject(dc, pen));
+        Module1.DrawMinimizeButton((CwindowssestsnevaluationutilDlg*)dialog, dc);
+        Assert.Equal((IntPtr)pen, (IntPtr)Module1.SelectObject(dc, pen));
+        dialog[246] = 1;
+        Module1.DrawMinimizeButton((CwindowssestsnevaluationutilDlg*)dialog, dc);
+        Assert.Equal((IntPtr)pen, (IntPtr)Module1.SelectObject(dc, pen));
     }
 }
