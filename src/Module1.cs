@@ -1176,7 +1176,7 @@ internal partial class Module1
 
     internal unsafe static void RegisterCleanup()
     {
-        _atexit_m((delegate*<void>)(&wx));
+        _atexit_m(&DestroyTheApp);
     }
 
     internal unsafe static CImage.CInitGDIPlus* ConstructInitGdiPlus(CImage.CInitGDIPlus* p)
@@ -1207,7 +1207,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* GetAppMessageMap(CwindowssestsnevaluationutilApp* p)
     {
-        return xh();
+        return GetThisAppMessageMap();
     }
 
     internal unsafe static void DestroyApp(CwindowssestsnevaluationutilApp* p)
@@ -1300,7 +1300,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* GetListCtrlMessageMap(CwindowssestsnevaluationutilDlg.DerivedClassListCtrl* p)
     {
-        return yw();
+        return GetThisListCtrlMessageMap();
     }
 
     internal unsafe static void OnListCustomDraw(CwindowssestsnevaluationutilDlg.DerivedClassListCtrl* p, tagNMHDR* pNMHDR, int* pResult)
@@ -1345,7 +1345,7 @@ internal partial class Module1
 
     internal unsafe static AFX_MSGMAP* GetDialogMessageMap(CwindowssestsnevaluationutilDlg* p)
     {
-        return ze();
+        return GetThisDialogMessageMap();
     }
 
     internal unsafe static int OnEraseBackground(CwindowssestsnevaluationutilDlg* p, CDC* pDC)
@@ -1457,9 +1457,9 @@ internal partial class Module1
             if (zDelta == 120)
             {
                 dlgScaleFactor_g = dlgScaleFactor_g + 0.025;
-                if (dlgScaleFactor_g > sn)
+                if (dlgScaleFactor_g > dlgMaxScaleFactor_g)
                 {
-                    dlgScaleFactor_g = sn;
+                    dlgScaleFactor_g = dlgMaxScaleFactor_g;
                 }
             }
             else if (zDelta == -120)
@@ -1470,15 +1470,15 @@ internal partial class Module1
                     dlgScaleFactor_g = 1.0;
                 }
             }
-            zq(p);
+            LayoutDialog(p);
         }
         return CallDefault((CWnd*)p);
     }
 
     internal unsafe static void RefreshLayout(CwindowssestsnevaluationutilDlg* p)
     {
-        aav(p);
-        zq(p);
+        UpdateMaxScaleFactor(p);
+        LayoutDialog(p);
     }
 
     internal unsafe static void OnToggleView(CwindowssestsnevaluationutilDlg* p)
@@ -1487,7 +1487,7 @@ internal partial class Module1
         {
             if (!sg)
             {
-                aat(p);
+                EnterCompactView(p);
                 se = false;
             }
             else
@@ -1505,8 +1505,8 @@ internal partial class Module1
         {
             se = true;
             sc = true;
-            abc(p);
-            abd(p);
+            LeaveCompactView(p);
+            LayoutAndUpdate(p);
         }
     }
 
@@ -1521,52 +1521,52 @@ internal partial class Module1
 
     internal unsafe static void OnButton0(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 0);
+        SelectButton(p, 0);
     }
 
     internal unsafe static void OnButton1(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 1);
+        SelectButton(p, 1);
     }
 
     internal unsafe static void OnButton2(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 2);
+        SelectButton(p, 2);
     }
 
     internal unsafe static void OnButton3(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 3);
+        SelectButton(p, 3);
     }
 
     internal unsafe static void OnButton4(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 4);
+        SelectButton(p, 4);
     }
 
     internal unsafe static void OnButton5(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 5);
+        SelectButton(p, 5);
     }
 
     internal unsafe static void OnButton6(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 6);
+        SelectButton(p, 6);
     }
 
     internal unsafe static void OnButton7(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 7);
+        SelectButton(p, 7);
     }
 
     internal unsafe static void OnButton8(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 8);
+        SelectButton(p, 8);
     }
 
     internal unsafe static void OnButton9(CwindowssestsnevaluationutilDlg* p)
     {
-        aax(p, 9);
+        SelectButton(p, 9);
     }
 
     internal unsafe static int CreateDialogWindow(CDialog* p, uint nIDTemplate, CWnd* pParentWnd)

@@ -4,7 +4,7 @@ internal partial class Module1
 {
     internal static double dlgScaleFactor_g = 1.0;
 
-    internal static double sn;
+    internal static double dlgMaxScaleFactor_g;
 
     internal static bool sg;
 
@@ -60,7 +60,7 @@ internal partial class Module1
         entry->pfn = pfn;
     }
 
-    internal unsafe static AFX_MSGMAP* xh()
+    internal unsafe static AFX_MSGMAP* GetThisAppMessageMap()
     {
         if (appMessageMap == null)
         {
@@ -69,7 +69,7 @@ internal partial class Module1
         return appMessageMap;
     }
 
-    internal unsafe static AFX_MSGMAP* yw()
+    internal unsafe static AFX_MSGMAP* GetThisListCtrlMessageMap()
     {
         if (listMessageMap == null)
         {
@@ -80,7 +80,7 @@ internal partial class Module1
         return listMessageMap;
     }
 
-    internal unsafe static AFX_MSGMAP* ze()
+    internal unsafe static AFX_MSGMAP* GetThisDialogMessageMap()
     {
         if (dialogMessageMap == null)
         {
@@ -126,7 +126,7 @@ internal partial class Module1
         return p;
     }
 
-    internal unsafe static void wx()
+    internal unsafe static void DestroyTheApp()
     {
         DestroyApp(theApp);
     }
@@ -231,7 +231,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void zq(CwindowssestsnevaluationutilDlg* p)
+    internal unsafe static void LayoutDialog(CwindowssestsnevaluationutilDlg* p)
     {
         byte* dialog = (byte*)p;
         HWND__* hwnd = *(HWND__**)(dialog + 32);
@@ -259,7 +259,7 @@ internal partial class Module1
         InvalidateRect(hwnd, null, 1);
     }
 
-    internal unsafe static void aav(CwindowssestsnevaluationutilDlg* p)
+    internal unsafe static void UpdateMaxScaleFactor(CwindowssestsnevaluationutilDlg* p)
     {
         tagMONITORINFO monitorInfo;
         byte* info = (byte*)(&monitorInfo);
@@ -268,10 +268,10 @@ internal partial class Module1
         int* workArea = (int*)(info + 20);
         double widthScale = (workArea[2] - workArea[0]) / 300.0;
         double heightScale = (workArea[3] - workArea[1]) / 80.0;
-        sn = (widthScale < heightScale) ? widthScale : heightScale;
-        if (dlgScaleFactor_g > sn)
+        dlgMaxScaleFactor_g = (widthScale < heightScale) ? widthScale : heightScale;
+        if (dlgScaleFactor_g > dlgMaxScaleFactor_g)
         {
-            dlgScaleFactor_g = sn;
+            dlgScaleFactor_g = dlgMaxScaleFactor_g;
         }
     }
 
@@ -283,26 +283,26 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void aat(CwindowssestsnevaluationutilDlg* p)
+    internal unsafe static void EnterCompactView(CwindowssestsnevaluationutilDlg* p)
     {
         *((byte*)p + 246) = 1;
         ShowControls(p, 0);
-        zq(p);
+        LayoutDialog(p);
     }
 
-    internal unsafe static void abc(CwindowssestsnevaluationutilDlg* p)
+    internal unsafe static void LeaveCompactView(CwindowssestsnevaluationutilDlg* p)
     {
         *((byte*)p + 246) = 0;
         ShowControls(p, 5);
     }
 
-    internal unsafe static void abd(CwindowssestsnevaluationutilDlg* p)
+    internal unsafe static void LayoutAndUpdate(CwindowssestsnevaluationutilDlg* p)
     {
-        zq(p);
+        LayoutDialog(p);
         UpdateWnd((CWnd*)p);
     }
 
-    internal unsafe static void aax(CwindowssestsnevaluationutilDlg* p, int n)
+    internal unsafe static void SelectButton(CwindowssestsnevaluationutilDlg* p, int n)
     {
         for (int k = 0; k < 10; k++)
         {

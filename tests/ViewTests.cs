@@ -71,7 +71,7 @@ public class ViewTests
             () => { seen[2] = Module1.dlgScaleFactor_g; return "wheel -120"; },
             () => { seen[3] = Module1.dlgScaleFactor_g; return "up 260 5"; },
         });
-        Assert.Equal(6.4, Module1.sn);
+        Assert.Equal(6.4, Module1.dlgMaxScaleFactor_g);
         Assert.Equal(new[] { 6.4, 6.4, 1.0, 1.0 }, seen);
         Module1.dlgScaleFactor_g = 7.0;
         Script.RunDialog(dialog => new Func<string>[] { () => "display" });
