@@ -1291,7 +1291,7 @@ internal partial class Module1
 
     internal unsafe static void DestroyAboutDlg(CAboutDlg* p)
     {
-        xo((CDialogEx*)p);
+        DestroyDialogEx((CDialogEx*)p);
     }
 
     internal unsafe static void AboutDoDataExchange(CAboutDlg* p, CDataExchange* pDX)
@@ -1595,7 +1595,7 @@ internal partial class Module1
         _bstr_t.Data_t* data = *(_bstr_t.Data_t**)p;
         if (data != null)
         {
-            abs(data);
+            ReleaseBstrData(data);
             *(int*)p = 0;
         }
     }
@@ -1633,7 +1633,7 @@ internal partial class Module1
     internal unsafe static void LoadImageResource(CImage* p, HINSTANCE__* hInstance, uint nIDResource)
     {
         *(void**)((byte*)p + 4) = LoadImageW(hInstance, (char*)(ushort)nIDResource, 0u, 0, 0, 8192u);
-        abz(p, CImage.DIBOrientation.DIBOR_DEFAULT);
+        UpdateBitmapInfo(p, CImage.DIBOrientation.DIBOR_DEFAULT);
     }
 
     internal unsafe static HDC__* GetImageDC(CImage* p)
@@ -1642,7 +1642,7 @@ internal partial class Module1
         *dcRefCount = *dcRefCount + 1;
         if (*(int*)((byte*)p + 40) == 0)
         {
-            HDC__* ptr = acb(wz());
+            HDC__* ptr = GetCachedDC(GetImageDCCache());
             *(HDC__**)((byte*)p + 40) = ptr;
             *(void**)((byte*)p + 48) = SelectObject(ptr, *(void**)((byte*)p + 4));
         }
@@ -1656,7 +1656,7 @@ internal partial class Module1
         if (*dcRefCount == 0)
         {
             SelectObject(*(HDC__**)((byte*)p + 40), *(void**)((byte*)p + 48));
-            acd(wz(), *(HDC__**)((byte*)p + 40));
+            ReleaseCachedDC(GetImageDCCache(), *(HDC__**)((byte*)p + 40));
             *(int*)((byte*)p + 40) = 0;
         }
     }
@@ -1752,7 +1752,7 @@ internal partial class Module1
     internal static bool IsStartupReady()
     {
         int num;
-        if ((ada() && !uk) || (adb() && !ur && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
+        if ((HasPerProcessInitializers() && !perProcessInitialized) || (HasNativeInitializers() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
         {
             num = 1;
         }
@@ -1766,7 +1766,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsNativeInitialized()
     {
-        return ui;
+        return nativeInitializedInDomain;
     }
 
     internal static void ResetEntered()
@@ -1808,7 +1808,7 @@ internal partial class Module1
     internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* p)
     {
         SetErrorMessage((er*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        adf();
+        InitializeNativeAndPerProcess();
     }
 
     [SecurityCritical]
@@ -1829,14 +1829,14 @@ internal partial class Module1
     internal unsafe static int UninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
-        uk = false;
-        if (uo)
+        perProcessInitialized = false;
+        if (nativeInitializedFromModule)
         {
             _cexit();
             __scrt_current_native_startup_state = __scrt_native_startup_state.uninitialized;
-            uo = false;
+            nativeInitializedFromModule = false;
         }
-        ur = false;
+        nativeInitialized = false;
         return 0;
     }
 
@@ -1847,10 +1847,10 @@ internal partial class Module1
     {
         if (entered != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
         {
-            if (Interlocked.Decrement(ref ul) == 0)
+            if (Interlocked.Decrement(ref appDomainCount) == 0)
             {
                 UninitializeAppDomain();
-                adw();
+                UninitializeInDefaultDomain();
             }
             else
             {
@@ -1866,11 +1866,11 @@ internal partial class Module1
     {
         try
         {
-            bool lastReference = Interlocked.Decrement(ref ul) == 0;
+            bool lastReference = Interlocked.Decrement(ref appDomainCount) == 0;
             UninitializeAppDomain();
             if (lastReference)
             {
-                adw();
+                UninitializeInDefaultDomain();
             }
         }
         catch (Exception ex)
@@ -1912,10 +1912,10 @@ internal partial class Module1
             }
             finally
             {
-                Interlocked.Increment(ref ul);
+                Interlocked.Increment(ref appDomainCount);
                 flag = true;
             }
-            adt(p);
+            InitializeModule(p);
         }
         catch (Exception ex)
         {
@@ -1989,7 +1989,7 @@ internal partial class Module1
     internal unsafe static void SetLockObject(object value)
     {
         lockHandle = null;
-        aei(value);
+        AllocateLockHandle(value);
     }
 
     [SecurityCritical]
@@ -1998,7 +1998,7 @@ internal partial class Module1
     internal static bool IsLockAvailable()
     {
         int num;
-        if (aej() == null)
+        if (GetLockObject() == null)
         {
             num = 0;
         }
@@ -2028,7 +2028,7 @@ internal partial class Module1
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0)
         {
-            aek();
+            FreeLockHandle();
         }
     }
 
@@ -2036,14 +2036,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static void EnterLock()
     {
-        Monitor.Enter(aej());
+        Monitor.Enter(GetLockObject());
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static void ExitLock()
     {
-        Monitor.Exit(aej());
+        Monitor.Exit(GetLockObject());
     }
 
     [SecurityCritical]
@@ -2157,9 +2157,9 @@ internal partial class Module1
         if (AllocateLock())
         {
             IntPtr intPtr = Marshal.AllocHGlobal(128);
-            vb = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-            vf = vb;
-            vc = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32u;
             num = 1;
         }
         return num;

@@ -182,7 +182,7 @@ internal partial class Module1
         DestroyStatic((CStatic*)(dialog + 392));
         DestroyStatic((CStatic*)(dialog + 1256));
         DestroyStatic((CStatic*)(dialog + 1128));
-        xo((CDialogEx*)p);
+        DestroyDialogEx((CDialogEx*)p);
     }
 
     internal unsafe static int OnInitDialog(CwindowssestsnevaluationutilDlg* p)

@@ -5,21 +5,21 @@ using CrtImplementationDetails;
 
 internal partial class Module1
 {
-    internal static int ul;
+    internal static int appDomainCount;
 
-    internal static bool uk;
+    internal static bool perProcessInitialized;
 
-    internal static bool ur;
+    internal static bool nativeInitialized;
 
-    internal static bool ui;
+    internal static bool nativeInitializedInDomain;
 
-    internal static bool uo;
+    internal static bool nativeInitializedFromModule;
 
-    internal unsafe static delegate*<void>* vb;
+    internal unsafe static delegate*<void>* __onexitbegin_m;
 
-    internal unsafe static delegate*<void>* vf;
+    internal unsafe static delegate*<void>* __onexitend_m;
 
-    internal static uint vc;
+    internal static uint __exit_list_size_m;
 
     internal static uint __scrt_native_dllmain_reason = uint.MaxValue;
 
@@ -48,13 +48,13 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ada()
+    internal static bool HasPerProcessInitializers()
     {
         return HasInitializers(perProcessInitializers);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool adb()
+    internal static bool HasNativeInitializers()
     {
         return HasInitializers(nativeInitializers);
     }
@@ -83,7 +83,7 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void adt(LanguageSupport* p)
+    internal unsafe static void InitializeModule(LanguageSupport* p)
     {
         entered = 1;
         isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
@@ -99,43 +99,43 @@ internal partial class Module1
         InitializeUninitializer(p);
     }
 
-    internal unsafe static void adf()
+    internal unsafe static void InitializeNativeAndPerProcess()
     {
         if (!IsStartupReady())
         {
             return;
         }
-        if (adb())
+        if (HasNativeInitializers())
         {
             initializedNative = Progress.Started;
             __scrt_current_native_startup_state = __scrt_native_startup_state.initializing;
             RunInitializers(nativeInitializers);
             __scrt_current_native_startup_state = __scrt_native_startup_state.initialized;
-            ur = true;
-            ui = true;
-            uo = true;
+            nativeInitialized = true;
+            nativeInitializedInDomain = true;
+            nativeInitializedFromModule = true;
             initializedNative = Progress.Finished;
         }
-        if (ada())
+        if (HasPerProcessInitializers())
         {
             initializedPerProcess = Progress.Started;
             _initatexit_m();
             RunInitializers(perProcessInitializers);
-            uk = true;
+            perProcessInitialized = true;
             initializedPerProcess = Progress.Finished;
         }
     }
 
-    internal unsafe static void adw()
+    internal unsafe static void UninitializeInDefaultDomain()
     {
         UninitializeDefaultDomain(null);
     }
 
     internal unsafe static int _atexit_m(delegate*<void> func)
     {
-        fixed (uint* size = &vc)
-        fixed (delegate*<void>** end = &vf)
-        fixed (delegate*<void>** begin = &vb)
+        fixed (uint* size = &__exit_list_size_m)
+        fixed (delegate*<void>** end = &__onexitend_m)
+        fixed (delegate*<void>** begin = &__onexitbegin_m)
         {
             return _atexit_helper(func, size, end, begin);
         }
@@ -143,9 +143,9 @@ internal partial class Module1
 
     internal unsafe static void _exit_callback()
     {
-        fixed (uint* size = &vc)
-        fixed (delegate*<void>** end = &vf)
-        fixed (delegate*<void>** begin = &vb)
+        fixed (uint* size = &__exit_list_size_m)
+        fixed (delegate*<void>** end = &__onexitend_m)
+        fixed (delegate*<void>** begin = &__onexitbegin_m)
         {
             RunExitList(size, end, begin);
         }
@@ -182,18 +182,18 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void aei(object value)
+    internal unsafe static void AllocateLockHandle(object value)
     {
         lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static object aej()
+    internal static object GetLockObject()
     {
         ValueType handle = GetLockHandle();
         return (handle == null) ? null : ((GCHandle)handle).Target;
     }
 
-    internal unsafe static void aek()
+    internal unsafe static void FreeLockHandle()
     {
         ValueType handle = GetLockHandle();
         if (handle != null)
@@ -203,12 +203,12 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static void xo(CDialogEx* p)
+    internal unsafe static void DestroyDialogEx(CDialogEx* p)
     {
         DestroyDialog((CDialog*)p);
     }
 
-    internal unsafe static HDC__** wz()
+    internal unsafe static HDC__** GetImageDCCache()
     {
         if (imageDCCache == null)
         {
@@ -221,7 +221,7 @@ internal partial class Module1
         return imageDCCache;
     }
 
-    internal unsafe static HDC__* acb(HDC__** cache)
+    internal unsafe static HDC__* GetCachedDC(HDC__** cache)
     {
         for (int i = 0; i < 4; i++)
         {
@@ -235,7 +235,7 @@ internal partial class Module1
         return CreateCompatibleDC(null);
     }
 
-    internal unsafe static void acd(HDC__** cache, HDC__* hdc)
+    internal unsafe static void ReleaseCachedDC(HDC__** cache, HDC__* hdc)
     {
         for (int i = 0; i < 4; i++)
         {
@@ -248,7 +248,7 @@ internal partial class Module1
         DeleteDC(hdc);
     }
 
-    internal unsafe static void abz(CImage* p, CImage.DIBOrientation eOrientation)
+    internal unsafe static void UpdateBitmapInfo(CImage* p, CImage.DIBOrientation eOrientation)
     {
         byte* image = (byte*)p;
         byte* dibSection = stackalloc byte[84];
@@ -283,7 +283,7 @@ internal partial class Module1
         *(image + 29) = 0;
     }
 
-    internal unsafe static uint abs(_bstr_t.Data_t* d)
+    internal unsafe static uint ReleaseBstrData(_bstr_t.Data_t* d)
     {
         uint* refCount = (uint*)((byte*)d + 8);
         uint count = --*refCount;

@@ -35,7 +35,7 @@ public class ExitTests
         }
         Module1._atexit_m(&Second);
         Module1._atexit_m(&Third);
-        Assert.True(Module1.vc > 32u);
+        Assert.True(Module1.__exit_list_size_m > 32u);
         Module1._exit_callback();
         Assert.Equal(new[] { "third", "second" }.Concat(Enumerable.Repeat("first", 33)), calls);
         Assert.False(Module1.IsLockAvailable());
@@ -51,7 +51,7 @@ public class ExitTests
         Module1.FreeLock();
         Assert.True(Module1.IsLockAvailable());
         Module1.entered = 1;
-        Module1.ul = 1;
+        Module1.appDomainCount = 1;
         try
         {
             Module1.DomainUnload(null, null);
