@@ -82,17 +82,17 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void DestroyString(ab* p0);
+    internal unsafe static extern void DestroyString(CString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0, ab* p1);
+    internal unsafe static extern CString* ConstructString(CString* p0, CString* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0);
+    internal unsafe static extern CString* ConstructString(CString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -238,7 +238,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* GetStringPointer(ac* p0);
+    internal unsafe static extern char* GetStringPointer(CSimpleString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -307,63 +307,63 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Mid(ab* p0, ab* p1, int p2);
+    internal unsafe static extern CString* Mid(CString* p0, CString* p1, int p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int RemoveChar(ab* p0, [MarshalAs(UnmanagedType.U2)] char p1);
+    internal unsafe static extern int RemoveChar(CString* p0, [MarshalAs(UnmanagedType.U2)] char p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int Find(ab* p0, char* p1, int p2);
+    internal unsafe static extern int Find(CString* p0, char* p1, int p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int Find(ab* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
+    internal unsafe static extern int Find(CString* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int Replace(ab* p0, [MarshalAs(UnmanagedType.U2)] char p1, [MarshalAs(UnmanagedType.U2)] char p2);
+    internal unsafe static extern int Replace(CString* p0, [MarshalAs(UnmanagedType.U2)] char p1, [MarshalAs(UnmanagedType.U2)] char p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int Insert(ab* p0, int p1, char* p2);
+    internal unsafe static extern int Insert(CString* p0, int p1, char* p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int DeleteChars(ab* p0, int p1, int p2);
+    internal unsafe static extern int DeleteChars(CString* p0, int p1, int p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Append(ab* p0, sbyte p1);
+    internal unsafe static extern CString* Append(CString* p0, sbyte p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Append(ab* p0, sbyte* p1);
+    internal unsafe static extern CString* Append(CString* p0, sbyte* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0, byte* p1);
+    internal unsafe static extern CString* ConstructString(CString* p0, byte* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* GetBuffer(ac* p0);
+    internal unsafe static extern char* GetBuffer(CSimpleString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U2)]
-    internal unsafe static extern char GetAt(ac* p0, int p1);
+    internal unsafe static extern char GetAt(CSimpleString* p0, int p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -383,7 +383,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0, sbyte* p1, IAtlStringMgr* p2);
+    internal unsafe static extern CString* ConstructString(CString* p0, sbyte* p1, IAtlStringMgr* p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -471,17 +471,17 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0, IAtlStringMgr* p1);
+    internal unsafe static extern CString* ConstructString(CString* p0, IAtlStringMgr* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern IAtlStringMgr* GetStringManager(ab* p0);
+    internal unsafe static extern IAtlStringMgr* GetStringManager(CString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void Concatenate(ac* p0, char* p1, int p2, char* p3, int p4);
+    internal unsafe static extern void Concatenate(CSimpleString* p0, char* p1, int p2, char* p3, int p4);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -511,7 +511,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0, char* p1);
+    internal unsafe static extern CString* ConstructString(CString* p0, char* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -591,7 +591,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Append(ab* p0, ac* p1);
+    internal unsafe static extern CString* Append(CString* p0, CSimpleString* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -636,7 +636,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Assign(ab* p0, char* p1);
+    internal unsafe static extern CString* Assign(CString* p0, char* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -656,7 +656,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int Compare(ab* p0, char* p1);
+    internal unsafe static extern int Compare(CString* p0, char* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -716,12 +716,12 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* GetItemText(CListCtrl* p0, ab* p1, int p2, int p3);
+    internal unsafe static extern CString* GetItemText(CListCtrl* p0, CString* p1, int p2, int p3);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void ReleaseBuffer(ac* p0, int p1);
+    internal unsafe static extern void ReleaseBuffer(CSimpleString* p0, int p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -756,7 +756,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void SetAtGrow(CStringArray* p0, int p1, ab* p2);
+    internal unsafe static extern void SetAtGrow(CStringArray* p0, int p1, CString* p2);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -811,7 +811,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* ConstructString(ab* p0, sbyte* p1);
+    internal unsafe static extern CString* ConstructString(CString* p0, sbyte* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -821,7 +821,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Assign(ab* p0, sbyte* p1);
+    internal unsafe static extern CString* Assign(CString* p0, sbyte* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -926,12 +926,12 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void Empty(ac* p0);
+    internal unsafe static extern void Empty(CSimpleString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ab* Assign(ab* p0, ab* p1);
+    internal unsafe static extern CString* Assign(CString* p0, CString* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -966,13 +966,13 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int GetLength(ac* p0);
+    internal unsafe static extern int GetLength(CSimpleString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static extern bool IsEmpty(ac* p0);
+    internal unsafe static extern bool IsEmpty(CSimpleString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -987,12 +987,12 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern char* GetBuffer(ac* p0, int p1);
+    internal unsafe static extern char* GetBuffer(CSimpleString* p0, int p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern int LoadStringResource(ab* p0, uint p1);
+    internal unsafe static extern int LoadStringResource(CString* p0, uint p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1077,7 +1077,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern ac* ConstructSimpleString(ac* p0, IAtlStringMgr* p1);
+    internal unsafe static extern CSimpleString* ConstructSimpleString(CSimpleString* p0, IAtlStringMgr* p1);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1087,7 +1087,7 @@ internal partial class Module1
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [SuppressUnmanagedCodeSecurity]
-    internal unsafe static extern void DestroySimpleString(ac* p0);
+    internal unsafe static extern void DestroySimpleString(CSimpleString* p0);
 
     [DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1620,11 +1620,11 @@ internal partial class Module1
         }
     }
 
-    internal unsafe static ab* ElementAt(CStringArray* p, int nIndex)
+    internal unsafe static CString* ElementAt(CStringArray* p, int nIndex)
     {
         if (nIndex >= 0 && nIndex < *(int*)((byte*)p + 8))
         {
-            return (ab*)(*(byte**)((byte*)p + 4) + nIndex * 4);
+            return (CString*)(*(byte**)((byte*)p + 4) + nIndex * 4);
         }
         AfxThrowInvalidArgException();
         return null;
@@ -1807,7 +1807,7 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static void InitializeDefaultAppDomain(LanguageSupport* p)
     {
-        SetErrorMessage((er*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetErrorMessage((gcroot*)p, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeNativeAndPerProcess();
     }
 
@@ -1815,7 +1815,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static void InitializeUninitializer(LanguageSupport* p)
     {
-        SetErrorMessage((er*)p, "The C++ module failed to load during registration for the unload events.\n");
+        SetErrorMessage((gcroot*)p, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(DomainUnload);
     }
 
@@ -1886,14 +1886,14 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static LanguageSupport* ConstructLanguageSupport(LanguageSupport* p)
     {
-        AllocateErrorHandle((er*)p);
+        AllocateErrorHandle((gcroot*)p);
         return p;
     }
 
     [SecurityCritical]
     internal unsafe static void DestroyLanguageSupport(LanguageSupport* p)
     {
-        FreeErrorHandle((er*)p);
+        FreeErrorHandle((gcroot*)p);
     }
 
     [DebuggerStepThrough]
@@ -1905,7 +1905,7 @@ internal partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetErrorMessage((er*)p, "The C++ module failed to load.\n");
+            SetErrorMessage((gcroot*)p, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
@@ -1923,7 +1923,7 @@ internal partial class Module1
             {
                 Cleanup(p, ex);
             }
-            ThrowModuleLoadException(GetErrorMessage((er*)p), ex);
+            ThrowModuleLoadException(GetErrorMessage((gcroot*)p), ex);
         }
         catch
         {
@@ -1931,12 +1931,12 @@ internal partial class Module1
             {
                 Cleanup(p, null);
             }
-            ThrowModuleLoadException(GetErrorMessage((er*)p), null);
+            ThrowModuleLoadException(GetErrorMessage((gcroot*)p), null);
         }
     }
 
     [SecuritySafeCritical]
-    internal unsafe static string GetErrorMessage(er* p)
+    internal unsafe static string GetErrorMessage(gcroot* p)
     {
         IntPtr intPtr = new IntPtr(*(int*)p);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1945,7 +1945,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static er* SetErrorMessage(er* p, string t)
+    internal unsafe static gcroot* SetErrorMessage(gcroot* p, string t)
     {
         IntPtr intPtr = new IntPtr(*(int*)p);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1955,7 +1955,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal unsafe static void FreeErrorHandle(er* p)
+    internal unsafe static void FreeErrorHandle(gcroot* p)
     {
         IntPtr intPtr = new IntPtr(*(int*)p);
         GCHandle gCHandle = (GCHandle)intPtr;
@@ -1965,7 +1965,7 @@ internal partial class Module1
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal unsafe static er* AllocateErrorHandle(er* p)
+    internal unsafe static gcroot* AllocateErrorHandle(gcroot* p)
     {
         IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
         *(int*)p = (int)intPtr.ToPointer();

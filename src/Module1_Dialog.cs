@@ -192,14 +192,14 @@ internal partial class Module1
         CMenu* sysMenu = MenuFromHandle(GetSystemMenu(hwnd, 0));
         if (sysMenu != null)
         {
-            ab aboutMenu;
+            CString aboutMenu;
             ConstructString(&aboutMenu);
             LoadStringResource(&aboutMenu, 101u);
-            if (!IsEmpty((ac*)(&aboutMenu)))
+            if (!IsEmpty((CSimpleString*)(&aboutMenu)))
             {
                 HMENU__* hMenu = *(HMENU__**)((byte*)sysMenu + 4);
                 AppendMenuW(hMenu, 2048u, 0u, null);
-                AppendMenuW(hMenu, 0u, 16u, GetStringPointer((ac*)(&aboutMenu)));
+                AppendMenuW(hMenu, 0u, 16u, GetStringPointer((CSimpleString*)(&aboutMenu)));
             }
             DestroyString(&aboutMenu);
         }

@@ -627,7 +627,7 @@ internal static unsafe class Native
     }
 
     // Strings and menus
-    public static ab* ConstructString(ab* p0)
+    public static CString* ConstructString(CString* p0)
     {
         int h = NewHandle();
         strings[h] = "";
@@ -635,7 +635,7 @@ internal static unsafe class Native
         return p0;
     }
 
-    public static int LoadStringResource(ab* p0, uint p1)
+    public static int LoadStringResource(CString* p0, uint p1)
     {
         string rc = Path.Combine(Path.GetDirectoryName(typeof(Native).Assembly.Location), "windowssestsnevaluationutil.rc");
         foreach (string line in File.ReadAllLines(rc))
@@ -650,9 +650,9 @@ internal static unsafe class Native
         return 0;
     }
 
-    public static bool IsEmpty(ac* p0) => strings[*(int*)p0].Length == 0;
+    public static bool IsEmpty(CSimpleString* p0) => strings[*(int*)p0].Length == 0;
 
-    public static char* GetStringPointer(ac* p0)
+    public static char* GetStringPointer(CSimpleString* p0)
     {
         int h = *(int*)p0;
         if (stringBuffers.TryGetValue(h, out IntPtr old))
@@ -663,7 +663,7 @@ internal static unsafe class Native
         return (char*)stringBuffers[h];
     }
 
-    public static void DestroyString(ab* p0)
+    public static void DestroyString(CString* p0)
     {
         int h = *(int*)p0;
         if (stringBuffers.TryGetValue(h, out IntPtr buffer))

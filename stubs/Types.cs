@@ -102,16 +102,16 @@ internal struct CPaintDC { }
 internal struct CClientDC { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ab { }
+internal struct CString { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ac { }
+internal struct CSimpleString { }
 
 internal struct ed { }
 internal struct ee { }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct er { }
+internal struct gcroot { }
 
 [StructLayout(LayoutKind.Sequential, Size = 200)]
 internal struct CwindowssestsnevaluationutilApp { }
