@@ -1186,23 +1186,23 @@ internal partial class Module1
         *(int*)((byte*)p + 32) = 0;
         if (InitializeCriticalSectionEx((_RTL_CRITICAL_SECTION*)((byte*)p + 4), 0u, 0u) == 0)
         {
-            uint num2 = GetLastError();
-            *(int*)((byte*)p + 32) = (((int)num2 <= 0) ? ((int)num2) : ((int)((num2 & 0xFFFF) | 0x80070000u)));
+            uint error = GetLastError();
+            *(int*)((byte*)p + 32) = (((int)error <= 0) ? ((int)error) : ((int)((error & 0xFFFF) | 0x80070000u)));
         }
         return p;
     }
 
     internal unsafe static void ReleaseGdiPlus(CImage.CInitGDIPlus* p)
     {
-        CImage.CInitGDIPlus* ptr = (CImage.CInitGDIPlus*)((byte*)p + 4);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
-        uint num = (uint)(*(int*)p);
-        if (num != 0)
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)p + 4);
+        EnterCriticalSection(section);
+        uint token = (uint)(*(int*)p);
+        if (token != 0)
         {
-            GdiplusShutdown(num);
+            GdiplusShutdown(token);
         }
         *(int*)p = 0;
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        LeaveCriticalSection(section);
     }
 
     internal unsafe static AFX_MSGMAP* GetAppMessageMap(CwindowssestsnevaluationutilApp* p)
@@ -1278,15 +1278,15 @@ internal partial class Module1
 
     internal unsafe static void DecreaseGdiPlusCount(CImage.CInitGDIPlus* p)
     {
-        CImage.CInitGDIPlus* ptr = (CImage.CInitGDIPlus*)((byte*)p + 4);
-        EnterCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        _RTL_CRITICAL_SECTION* section = (_RTL_CRITICAL_SECTION*)((byte*)p + 4);
+        EnterCriticalSection(section);
         int* instanceCount = (int*)((byte*)p + 28);
-        *instanceCount = *instanceCount + -1;
+        *instanceCount = *instanceCount - 1;
         if (*instanceCount == 0)
         {
             ReleaseGdiPlus(p);
         }
-        LeaveCriticalSection((_RTL_CRITICAL_SECTION*)ptr);
+        LeaveCriticalSection(section);
     }
 
     internal unsafe static void DestroyAboutDlg(CAboutDlg* p)
@@ -1305,8 +1305,8 @@ internal partial class Module1
 
     internal unsafe static void OnListCustomDraw(CwindowssestsnevaluationutilDlg.DerivedClassListCtrl* p, tagNMHDR* pNMHDR, int* pResult)
     {
-        uint num = (uint)(*(int*)((byte*)pNMHDR + 12));
-        if (num == 65537 || num == 131072)
+        uint drawStage = (uint)(*(int*)((byte*)pNMHDR + 12));
+        if (drawStage == 65537 || drawStage == 131072)
         {
             tagRECT* itemRect = (tagRECT*)((byte*)p + 136);
             CopyRect(itemRect, (tagRECT*)((byte*)pNMHDR + 20));
@@ -1355,7 +1355,7 @@ internal partial class Module1
 
     internal unsafe static void DrawCloseButton(CwindowssestsnevaluationutilDlg* p, HDC__* hdcMemDC)
     {
-        HPEN__* ptr = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 16777215u);
+        HPEN__* pen = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 16777215u);
         byte* dialog = (byte*)p;
         int* buttonRect = (int*)(dialog + 1472);
         if (*(dialog + 213) != 0)
@@ -1363,22 +1363,22 @@ internal partial class Module1
             CBrush* hoverBrush = (CBrush*)(dialog + 324);
             FillRect(hdcMemDC, (tagRECT*)buttonRect, (hoverBrush == null) ? null : *(HBRUSH__**)((byte*)hoverBrush + 4));
         }
-        void* oldPen = SelectObject(hdcMemDC, ptr);
-        int num2 = (int)round(dlgScaleFactor_g * 6.0);
-        MoveToEx(hdcMemDC, buttonRect[0] + num2, buttonRect[1] + num2, null);
-        LineTo(hdcMemDC, buttonRect[2] - num2, buttonRect[3] - num2);
-        MoveToEx(hdcMemDC, buttonRect[0] + num2, buttonRect[3] - num2, null);
-        LineTo(hdcMemDC, buttonRect[2] - num2, buttonRect[1] + num2);
+        void* oldPen = SelectObject(hdcMemDC, pen);
+        int inset = (int)round(dlgScaleFactor_g * 6.0);
+        MoveToEx(hdcMemDC, buttonRect[0] + inset, buttonRect[1] + inset, null);
+        LineTo(hdcMemDC, buttonRect[2] - inset, buttonRect[3] - inset);
+        MoveToEx(hdcMemDC, buttonRect[0] + inset, buttonRect[3] - inset, null);
+        LineTo(hdcMemDC, buttonRect[2] - inset, buttonRect[1] + inset);
         SelectObject(hdcMemDC, oldPen);
-        DeleteObject(ptr);
+        DeleteObject(pen);
     }
 
     internal unsafe static void DrawMinimizeButton(CwindowssestsnevaluationutilDlg* p, HDC__* hdcMemDC)
     {
         byte* dialog = (byte*)p;
         int* buttonRect = (int*)(dialog + 1488);
-        int num = (int)round(dlgScaleFactor_g * 6.0);
-        HPEN__* ptr;
+        int inset = (int)round(dlgScaleFactor_g * 6.0);
+        HPEN__* pen;
         void* oldPen;
         if (*(dialog + 214) != 0 && *(dialog + 246) == 0)
         {
@@ -1387,25 +1387,25 @@ internal partial class Module1
         }
         if (*(dialog + 246) != 0)
         {
-            ptr = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 6579300u);
-            oldPen = SelectObject(hdcMemDC, ptr);
+            pen = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 6579300u);
+            oldPen = SelectObject(hdcMemDC, pen);
             CBrush* activeBrush = (CBrush*)(dialog + 348);
             FillRect(hdcMemDC, (tagRECT*)buttonRect, (activeBrush == null) ? null : *(HBRUSH__**)((byte*)activeBrush + 4));
-            MoveToEx(hdcMemDC, buttonRect[0] + num, buttonRect[1] + num, null);
-            LineTo(hdcMemDC, buttonRect[2] - num, buttonRect[1] + num);
-            LineTo(hdcMemDC, buttonRect[2] - num, buttonRect[3] - num);
-            LineTo(hdcMemDC, buttonRect[0] + num, buttonRect[3] - num);
-            LineTo(hdcMemDC, buttonRect[0] + num, buttonRect[1] + num);
+            MoveToEx(hdcMemDC, buttonRect[0] + inset, buttonRect[1] + inset, null);
+            LineTo(hdcMemDC, buttonRect[2] - inset, buttonRect[1] + inset);
+            LineTo(hdcMemDC, buttonRect[2] - inset, buttonRect[3] - inset);
+            LineTo(hdcMemDC, buttonRect[0] + inset, buttonRect[3] - inset);
+            LineTo(hdcMemDC, buttonRect[0] + inset, buttonRect[1] + inset);
         }
         else
         {
-            ptr = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 16777215u);
-            oldPen = SelectObject(hdcMemDC, ptr);
-            MoveToEx(hdcMemDC, buttonRect[0] + num, buttonRect[3] - num, null);
-            LineTo(hdcMemDC, buttonRect[2] - num, buttonRect[3] - num);
+            pen = CreatePen(0, (int)round(dlgScaleFactor_g * 3.0), 16777215u);
+            oldPen = SelectObject(hdcMemDC, pen);
+            MoveToEx(hdcMemDC, buttonRect[0] + inset, buttonRect[3] - inset, null);
+            LineTo(hdcMemDC, buttonRect[2] - inset, buttonRect[3] - inset);
         }
         SelectObject(hdcMemDC, oldPen);
-        DeleteObject(ptr);
+        DeleteObject(pen);
     }
 
     internal unsafe static HICON__* GetIcon(CwindowssestsnevaluationutilDlg* p)
@@ -1415,13 +1415,13 @@ internal partial class Module1
 
     internal unsafe static int OnSetCursor(CwindowssestsnevaluationutilDlg* p, CWnd* pWnd, uint nHitTest, uint message)
     {
-        int num = GetDlgCtrlID(pWnd);
+        int controlId = GetDlgCtrlID(pWnd);
         byte* dialog = (byte*)p;
         if (*(dialog + 246) == 0)
         {
-            PostMessageW(*(HWND__**)(dialog + 32), 1281u, 0u, num);
+            PostMessageW(*(HWND__**)(dialog + 32), 1281u, 0u, controlId);
         }
-        switch (num)
+        switch (controlId)
         {
         case 1016:
         case 1002:
@@ -1602,21 +1602,19 @@ internal partial class Module1
 
     internal unsafe static void NormalizeRect(CRect* p)
     {
-        int num = *(int*)p;
-        int num2 = *(int*)((byte*)p + 8);
-        if (num > num2)
+        int left = *(int*)p;
+        int right = *(int*)((byte*)p + 8);
+        if (left > right)
         {
-            int num3 = num;
-            *(int*)p = num2;
-            *(int*)((byte*)p + 8) = num3;
+            *(int*)p = right;
+            *(int*)((byte*)p + 8) = left;
         }
-        int num4 = *(int*)((byte*)p + 4);
-        int num5 = *(int*)((byte*)p + 12);
-        if (num4 > num5)
+        int top = *(int*)((byte*)p + 4);
+        int bottom = *(int*)((byte*)p + 12);
+        if (top > bottom)
         {
-            int num6 = num4;
-            *(int*)((byte*)p + 4) = num5;
-            *(int*)((byte*)p + 12) = num6;
+            *(int*)((byte*)p + 4) = bottom;
+            *(int*)((byte*)p + 12) = top;
         }
     }
 
@@ -1642,9 +1640,9 @@ internal partial class Module1
         *dcRefCount = *dcRefCount + 1;
         if (*(int*)((byte*)p + 40) == 0)
         {
-            HDC__* ptr = GetCachedDC(GetImageDCCache());
-            *(HDC__**)((byte*)p + 40) = ptr;
-            *(void**)((byte*)p + 48) = SelectObject(ptr, *(void**)((byte*)p + 4));
+            HDC__* hdc = GetCachedDC(GetImageDCCache());
+            *(HDC__**)((byte*)p + 40) = hdc;
+            *(void**)((byte*)p + 48) = SelectObject(hdc, *(void**)((byte*)p + 4));
         }
         return *(HDC__**)((byte*)p + 40);
     }
@@ -1652,7 +1650,7 @@ internal partial class Module1
     internal unsafe static void ReleaseImageDC(CImage* p)
     {
         int* dcRefCount = (int*)((byte*)p + 44);
-        *dcRefCount = *dcRefCount + -1;
+        *dcRefCount = *dcRefCount - 1;
         if (*dcRefCount == 0)
         {
             SelectObject(*(HDC__**)((byte*)p + 40), *(void**)((byte*)p + 48));
@@ -1728,16 +1726,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool __scrt_is_safe_for_managed_code()
     {
-        int num;
-        if (__scrt_native_dllmain_reason <= 1)
-        {
-            num = 0;
-        }
-        else
-        {
-            num = 1;
-        }
-        return num != 0;
+        return __scrt_native_dllmain_reason > 1;
     }
 
     [SecuritySafeCritical]
@@ -1751,16 +1740,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsStartupReady()
     {
-        int num;
-        if ((HasPerProcessInitializers() && !perProcessInitialized) || (HasNativeInitializers() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized))
-        {
-            num = 1;
-        }
-        else
-        {
-            num = 0;
-        }
-        return (byte)num != 0;
+        return (HasPerProcessInitializers() && !perProcessInitialized) || (HasNativeInitializers() && !nativeInitialized && __scrt_current_native_startup_state == __scrt_native_startup_state.uninitialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1843,7 +1823,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [PrePrepareMethod]
     [SecurityCritical]
-    internal static void DomainUnload(object A_0, EventArgs A_1)
+    internal static void DomainUnload(object sender, EventArgs e)
     {
         if (entered != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
         {
@@ -1901,7 +1881,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal unsafe static void Initialize(LanguageSupport* p)
     {
-        bool flag = false;
+        bool appDomainCounted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -1913,13 +1893,13 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref appDomainCount);
-                flag = true;
+                appDomainCounted = true;
             }
             InitializeModule(p);
         }
         catch (Exception ex)
         {
-            if (flag)
+            if (appDomainCounted)
             {
                 Cleanup(p, ex);
             }
@@ -1927,7 +1907,7 @@ internal partial class Module1
         }
         catch
         {
-            if (flag)
+            if (appDomainCounted)
             {
                 Cleanup(p, null);
             }
@@ -1938,18 +1918,16 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal unsafe static string GetErrorMessage(gcroot* p)
     {
-        IntPtr intPtr = new IntPtr(*(int*)p);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        return (string)gCHandle.Target;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)p);
+        return (string)handle.Target;
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal unsafe static gcroot* SetErrorMessage(gcroot* p, string t)
     {
-        IntPtr intPtr = new IntPtr(*(int*)p);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Target = t;
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)p);
+        handle.Target = t;
         return p;
     }
 
@@ -1957,9 +1935,8 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static void FreeErrorHandle(gcroot* p)
     {
-        IntPtr intPtr = new IntPtr(*(int*)p);
-        GCHandle gCHandle = (GCHandle)intPtr;
-        gCHandle.Free();
+        GCHandle handle = (GCHandle)new IntPtr(*(int*)p);
+        handle.Free();
         *(int*)p = 0;
     }
 
@@ -1967,8 +1944,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal unsafe static gcroot* AllocateErrorHandle(gcroot* p)
     {
-        IntPtr intPtr = (IntPtr)GCHandle.Alloc(null);
-        *(int*)p = (int)intPtr.ToPointer();
+        *(int*)p = (int)((IntPtr)GCHandle.Alloc(null)).ToPointer();
         return p;
     }
 
@@ -1978,8 +1954,7 @@ internal partial class Module1
     {
         if (lockHandle != null)
         {
-            IntPtr ptr = new IntPtr(lockHandle);
-            return (ValueType)GCHandle.FromIntPtr(ptr);
+            return GCHandle.FromIntPtr(new IntPtr(lockHandle));
         }
         return null;
     }
@@ -1997,16 +1972,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsLockAvailable()
     {
-        int num;
-        if (GetLockObject() == null)
-        {
-            num = 0;
-        }
-        else
-        {
-            num = 1;
-        }
-        return (byte)num != 0;
+        return GetLockObject() != null;
     }
 
     [DebuggerStepThrough]
@@ -2153,16 +2119,15 @@ internal partial class Module1
     [SecurityCritical]
     internal unsafe static int _initatexit_m()
     {
-        int num = 0;
+        int result = 0;
         if (AllocateLock())
         {
-            IntPtr intPtr = Marshal.AllocHGlobal(128);
-            __onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
             __onexitend_m = __onexitbegin_m;
             __exit_list_size_m = 32u;
-            num = 1;
+            result = 1;
         }
-        return num;
+        return result;
     }
 
     [SecurityCritical]
@@ -2171,8 +2136,7 @@ internal partial class Module1
     {
         if (AllocateLock())
         {
-            IntPtr intPtr = Marshal.AllocHGlobal(128);
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(Marshal.AllocHGlobal(128).ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32u;
         }
