@@ -1514,9 +1514,9 @@ internal partial class Module1
     {
     }
 
-    internal unsafe static void OnIgnoredNotify(CwindowssestsnevaluationutilDlg* p, tagNMHDR* nmhdr_p, int* result_p)
+    internal unsafe static void OnIgnoredNotify(CwindowssestsnevaluationutilDlg* p, tagNMHDR* pNMHDR, int* pResult)
     {
-        *result_p = 0;
+        *pResult = 0;
     }
 
     internal unsafe static void OnButton0(CwindowssestsnevaluationutilDlg* p)
